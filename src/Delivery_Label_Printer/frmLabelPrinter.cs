@@ -29,11 +29,14 @@ namespace Delivery_Label_Printer
 		private System.Windows.Forms.Button btnPreview;
 		private System.Windows.Forms.Button btnPrint;
 		private System.Windows.Forms.DataGridView dataGridRecipients;
+		private System.Windows.Forms.DataGridViewTextBoxColumn colName;
+		private System.Windows.Forms.DataGridViewTextBoxColumn colAddress;
+		private System.Windows.Forms.DataGridViewTextBoxColumn colCounty;
+		private System.Windows.Forms.DataGridViewTextBoxColumn colCountry;
+		private System.Windows.Forms.DataGridViewTextBoxColumn colPostCode;
 		private System.Windows.Forms.BindingSource bindingSourceBrands;
 		private System.Windows.Forms.BindingSource bindingSourceTypes;
-		private System.Windows.Forms.BindingSource bindingSourceRecipients;
 		private LabelsDataDataSet labelsDataDataSet;
-		private Recipients recipients;
 		private Delivery_Label_Printer.LabelsDataDataSetTableAdapters.BrandsTableAdapter brandsTableAdapter;
 		private Delivery_Label_Printer.LabelsDataDataSetTableAdapters.TypesTableAdapter typesTableAdapter;
 
@@ -53,7 +56,22 @@ namespace Delivery_Label_Printer
 
 		private PrintLabels CreatePrintLabels()
 		{
-			return new PrintLabels(this.recipients, (Guid)this.comTypes.SelectedValue, new PrintDocument(), this.printDialog.PrinterSettings.DefaultPageSettings, this.printDialog.PrinterSettings, this.fontDialog.Font);
+			return new PrintLabels(this.readRecipients(), (Guid)this.comTypes.SelectedValue, new PrintDocument(), this.printDialog.PrinterSettings.DefaultPageSettings, this.printDialog.PrinterSettings, this.fontDialog.Font);
+		}
+
+		/// <summary>
+		/// The recipients typed into the grid. The grid is not bound to the table, since Mono's
+		/// DataGridView loses rows typed into a bound table.
+		/// </summary>
+		private Recipients readRecipients()
+		{
+			Recipients recipients = new Recipients();
+			foreach (DataGridViewRow row in this.dataGridRecipients.Rows)
+			{
+				if (!row.IsNewRow)
+					recipients.RecipeientsTable.Rows.Add(row.Cells[0].Value, row.Cells[1].Value, row.Cells[2].Value, row.Cells[3].Value, row.Cells[4].Value);
+			}
+			return recipients;
 		}
 
 		/// <summary>
@@ -91,7 +109,12 @@ namespace Delivery_Label_Printer
 			this.WindowState = Settings.Default.LabelPrinterWindowState;
 			this.fontDialog.Font = Settings.Default.FontDialogFont;
 			if (Settings.Default.RecipientsTable != string.Empty)
-				this.recipients.ReadXml(new StringReader(Settings.Default.RecipientsTable), System.Data.XmlReadMode.IgnoreSchema);
+			{
+				Recipients recipients = new Recipients();
+				recipients.ReadXml(new StringReader(Settings.Default.RecipientsTable), System.Data.XmlReadMode.IgnoreSchema);
+				foreach (System.Data.DataRow row in recipients.RecipeientsTable.Rows)
+					this.dataGridRecipients.Rows.Add(row.ItemArray);
+			}
 			this.fillLabels(Settings.Default.SelectedBrand, Settings.Default.SelectedType);
 			SoftwareLicense.CheckVersion(new CheckVersionCompletedEventHandler(this.checkVersion_Completed));
 		}
@@ -108,9 +131,8 @@ namespace Delivery_Label_Printer
 		private void frmLabelPrinter_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			this.dataGridRecipients.EndEdit();
-			this.bindingSourceRecipients.EndEdit();
 			StringWriter writer = new StringWriter();
-			this.recipients.WriteXml(writer);
+			this.readRecipients().WriteXml(writer);
 			Settings.Default.RecipientsTable = writer.ToString();
 			Settings.Default.SelectedBrand = this.comBrands.Text;
 			Settings.Default.SelectedType = this.comTypes.Text;
@@ -184,15 +206,17 @@ namespace Delivery_Label_Printer
 			this.btnPreview = new System.Windows.Forms.Button();
 			this.btnPrint = new System.Windows.Forms.Button();
 			this.dataGridRecipients = new System.Windows.Forms.DataGridView();
-			this.bindingSourceRecipients = new System.Windows.Forms.BindingSource(this.components);
-			this.recipients = new Recipients();
+			this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.colAddress = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.colCounty = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.colCountry = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.colPostCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.brandsTableAdapter = new Delivery_Label_Printer.LabelsDataDataSetTableAdapters.BrandsTableAdapter();
 			this.typesTableAdapter = new Delivery_Label_Printer.LabelsDataDataSetTableAdapters.TypesTableAdapter();
 			this.panelLabel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.bindingSourceBrands)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.bindingSourceTypes)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridRecipients)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.bindingSourceRecipients)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// printDialog
@@ -307,15 +331,37 @@ namespace Delivery_Label_Printer
 			// 
 			// dataGridRecipients
 			// 
-			this.dataGridRecipients.DataSource = this.bindingSourceRecipients;
+			this.dataGridRecipients.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.colName, this.colAddress, this.colCounty, this.colCountry, this.colPostCode });
 			this.dataGridRecipients.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dataGridRecipients.Name = "dataGridRecipients";
 			this.dataGridRecipients.TabIndex = 9;
 			// 
-			// bindingSourceRecipients
+			// colName
 			// 
-			this.bindingSourceRecipients.DataMember = "RecipeientsTable";
-			this.bindingSourceRecipients.DataSource = this.recipients;
+			this.colName.HeaderText = "Name";
+			this.colName.Name = "colName";
+			this.colName.Width = 150;
+			// 
+			// colAddress
+			// 
+			this.colAddress.HeaderText = "Address";
+			this.colAddress.Name = "colAddress";
+			this.colAddress.Width = 250;
+			// 
+			// colCounty
+			// 
+			this.colCounty.HeaderText = "County";
+			this.colCounty.Name = "colCounty";
+			// 
+			// colCountry
+			// 
+			this.colCountry.HeaderText = "Country";
+			this.colCountry.Name = "colCountry";
+			// 
+			// colPostCode
+			// 
+			this.colPostCode.HeaderText = "Post Code";
+			this.colPostCode.Name = "colPostCode";
 			// 
 			// brandsTableAdapter
 			// 
@@ -342,7 +388,6 @@ namespace Delivery_Label_Printer
 			((System.ComponentModel.ISupportInitialize)(this.bindingSourceBrands)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.bindingSourceTypes)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridRecipients)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.bindingSourceRecipients)).EndInit();
 			this.ResumeLayout(false);
 		}
 		#endregion
