@@ -78,9 +78,9 @@ namespace Delivery_Label_Printer
 			if (useFont == null)
 				useFont = new Font("Courier New", 8f);
 			int row = 0, col = 0;
-			// On the first page of a page range, start at the first label of FromPage; e.g. 3 rows
-			// × 7 columns and FromPage 2 give index 21.
-			int labelIndex = (currentPage == 0 && e.PageSettings.PrinterSettings.PrintRange == PrintRange.SomePages ? e.PageSettings.PrinterSettings.FromPage - 1 : currentPage) * (PrintLabel.Rows * PrintLabel.Columns);
+			// A page range starts at the first label of FromPage and goes on from there; e.g. 3 rows
+			// × 7 columns and FromPage 2 give index 21 on its first page and 42 on its second.
+			int labelIndex = (currentPage + (e.PageSettings.PrinterSettings.PrintRange == PrintRange.SomePages ? e.PageSettings.PrinterSettings.FromPage - 1 : 0)) * (PrintLabel.Rows * PrintLabel.Columns);
 			// For a page range, stop after the last label of ToPage, capped below at the row
 			// count; e.g. ToPage 3 with 21 per page gives 63.
 			int endOfData = (Document.PrinterSettings.PrintRange == PrintRange.SomePages ? e.PageSettings.PrinterSettings.ToPage * (PrintLabel.Rows * PrintLabel.Columns) : Data.RecipeientsTable.Rows.Count);

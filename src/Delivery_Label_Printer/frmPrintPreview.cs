@@ -20,7 +20,9 @@ namespace Delivery_Label_Printer
         private PrintPreviewControl printPreview;
         private ToolStrip toolStrip1;
         private ToolStripComboBox tscbZoom;
+        private ToolStripButton tsbFirstPage;
         private ToolStripButton tsbFont;
+        private ToolStripButton tsbLastPage;
         private ToolStripButton tsbNextPage;
         private ToolStripLabel tsbPageLabel;
         private ToolStripButton tsbPreviousPage;
@@ -117,9 +119,11 @@ namespace Delivery_Label_Printer
             this.tsbSettings = new ToolStripButton();
             this.tsbFont = new ToolStripButton();
             this.toolStripSeparator2 = new ToolStripSeparator();
+            this.tsbFirstPage = new ToolStripButton();
             this.tsbPreviousPage = new ToolStripButton();
             this.tsbPageLabel = new ToolStripLabel();
             this.tsbNextPage = new ToolStripButton();
+            this.tsbLastPage = new ToolStripButton();
             this.tslTruncatedWarning = new ToolStripLabel();
             this.toolStrip1.SuspendLayout();
             base.SuspendLayout();
@@ -132,7 +136,7 @@ namespace Delivery_Label_Printer
             this.printPreview.UseAntiAlias = true;
             this.printPreview.Zoom = 1.0;
             this.printPreview.Paint += new PaintEventHandler(this.printPreview_Paint);
-            this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.tscbZoom, this.toolStripSeparator1, this.tsbPrint, this.tsbSettings, this.tsbFont, this.toolStripSeparator2, this.tsbPreviousPage, this.tsbPageLabel, this.tsbNextPage, this.tslTruncatedWarning });
+            this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.tscbZoom, this.toolStripSeparator1, this.tsbPrint, this.tsbSettings, this.tsbFont, this.toolStripSeparator2, this.tsbFirstPage, this.tsbPreviousPage, this.tsbPageLabel, this.tsbNextPage, this.tsbLastPage, this.tslTruncatedWarning });
             this.toolStrip1.Location = new Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new Size(0x345, 0x19);
@@ -172,6 +176,12 @@ namespace Delivery_Label_Printer
             this.tsbFont.Click += new EventHandler(this.tsbFont_Click);
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new Size(6, 0x19);
+            this.tsbFirstPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            this.tsbFirstPage.ImageTransparentColor = Color.Magenta;
+            this.tsbFirstPage.Name = "tsbFirstPage";
+            this.tsbFirstPage.Size = new Size(0x17, 0x16);
+            this.tsbFirstPage.Text = "First Page";
+            this.tsbFirstPage.Click += new EventHandler(this.tsbFirstPage_Click);
             this.tsbPreviousPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.tsbPreviousPage.Image = Resources.Previous_24x24;
             this.tsbPreviousPage.ImageTransparentColor = Color.Magenta;
@@ -189,6 +199,12 @@ namespace Delivery_Label_Printer
             this.tsbNextPage.Size = new Size(0x17, 0x16);
             this.tsbNextPage.Text = "Next Page";
             this.tsbNextPage.Click += new EventHandler(this.tsbNextPage_Click);
+            this.tsbLastPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            this.tsbLastPage.ImageTransparentColor = Color.Magenta;
+            this.tsbLastPage.Name = "tsbLastPage";
+            this.tsbLastPage.Size = new Size(0x17, 0x16);
+            this.tsbLastPage.Text = "Last Page";
+            this.tsbLastPage.Click += new EventHandler(this.tsbLastPage_Click);
             this.tslTruncatedWarning.Alignment = ToolStripItemAlignment.Right;
             this.tslTruncatedWarning.BackColor = SystemColors.Info;
             this.tslTruncatedWarning.Image = Resources.WarningHS;
