@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -67,20 +68,31 @@ namespace Delivery_Label_Printer.Tests
 				}
 			};
 			timer.Start();
-			action();
-			Stopwatch watch = Stopwatch.StartNew();
-			while (shown.Count == 0 && watch.Elapsed.TotalSeconds < 15)
+			try
 			{
-				Application.DoEvents();
-				Thread.Sleep(20);
+				action();
+				Stopwatch watch = Stopwatch.StartNew();
+				while (shown.Count == 0 && watch.Elapsed.TotalSeconds < 15)
+				{
+					Application.DoEvents();
+					Thread.Sleep(20);
+				}
 			}
-			timer.Dispose();
+			finally
+			{
+				timer.Dispose();
+			}
 			return shown;
 		}
 
-		/// <summary>Starts the licensing stand-in on the address that the test config names.</summary>
+		/// <summary>
+		/// Starts the licensing stand-in and points the setting at it (Mono's test host reads
+		/// no settings from the test assembly's config).
+		/// </summary>
 		protected static Process StartLicensingServer(params string[] args)
 		{
+			ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(frmLabelPrinter).Assembly.GetType("Delivery_Label_Printer.Properties.Settings").GetProperty("Default").GetValue(null);
+			settings["Delivery_Label_Printer_net_dratezo_SoftwareLicensingService"] = "http://127.0.0.1:8731/";
 			string root = AppDomain.CurrentDomain.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(root, "stubs")))
 				root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
