@@ -257,10 +257,11 @@ namespace Delivery_Label_Printer
 		private void LabelSetting_Load(object sender, System.EventArgs e)
 		{
 			// Brands must be filled before the types combo and the label fields, which depend on
-			// the brand text.
+			// the brand text. Filling selects the first brand's label, so the given one is kept.
+			Label label = this.SelectedLabel;
 			this.brandsTableAdapter.Fill(this.labelsDataDataSet.Brands);
 			this.updateTypesCombo();
-			this.LoadLabel( this.SelectedLabel );
+			this.LoadLabel( label );
 		}
 
 		private void comBrands_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -52,7 +52,6 @@ namespace Delivery_Label_Printer.Tests
 			Assert.Equal(new int[] { 4, 2 }, new int[] { label.Rows, label.Columns });
 
 			dialog = Open(guid);
-			Type(dialog, "comBrands", "Test");
 			Assert.Equal("10 cm", Find<TextBox>(dialog, "txtLabelWidth").Text);
 			Type(dialog, "txtRows", "5");
 			Click(Find<Button>(dialog, "btnApply"));
@@ -61,7 +60,6 @@ namespace Delivery_Label_Printer.Tests
 			Assert.Equal(5, Label.GetLabel(guid).Rows);
 
 			dialog = Open(guid);
-			Type(dialog, "comBrands", "Test");
 			Assert.Single(AnswerMessageBox(DialogResult.Yes, () => Click(Find<Button>(dialog, "btnDelete"))));
 			Assert.Null(Label.GetLabel(guid));
 		}
