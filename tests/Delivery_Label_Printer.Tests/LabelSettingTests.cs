@@ -8,13 +8,6 @@ namespace Delivery_Label_Printer.Tests
 {
 	public class LabelSettingTests : UiTest
 	{
-		private static Guid LabelGuid(string brand)
-		{
-			LabelsDataDataSet data = new LabelsDataDataSet();
-			new TypesTableAdapter().Fill(data.Types, brand);
-			return data.Types.Rows.Count == 0 ? Guid.Empty : (Guid)data.Types.Rows[0]["LabelGuid"];
-		}
-
 		private static LabelSetting Open(Guid labelGuid)
 		{
 			LabelSetting dialog = new LabelSetting(labelGuid);

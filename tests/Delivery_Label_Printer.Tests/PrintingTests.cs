@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Delivery_Label_Printer.LabelsDataDataSetTableAdapters;
 using Xunit;
 
 namespace Delivery_Label_Printer.Tests
@@ -93,9 +92,7 @@ namespace Delivery_Label_Printer.Tests
 		[Fact]
 		public void PreviewWithNoLabelSaysSoAndShowsNothing()
 		{
-			LabelsDataDataSet data = new LabelsDataDataSet();
-			new TypesTableAdapter().Fill(data.Types, "A4");
-			Label.GetLabel((Guid)data.Types.Rows[0]["LabelGuid"]).Delete();
+			Label.GetLabel(LabelGuid("A4")).Delete();
 			frmLabelPrinter form = Open(2);
 			Assert.Single(AnswerMessageBox(DialogResult.OK, () => Click(Find<Button>(form, "btnPreview"))));
 			Assert.Single(Application.OpenForms.Cast<Form>());

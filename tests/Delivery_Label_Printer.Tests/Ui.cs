@@ -34,6 +34,14 @@ namespace Delivery_Label_Printer.Tests
 			Directory.Delete(DataDirectory, true);
 		}
 
+		/// <summary>The first label of a brand.</summary>
+		protected static Guid LabelGuid(string brand)
+		{
+			LabelsDataDataSet data = new LabelsDataDataSet();
+			new Delivery_Label_Printer.LabelsDataDataSetTableAdapters.TypesTableAdapter().Fill(data.Types, brand);
+			return (Guid)data.Types.Rows[0]["LabelGuid"];
+		}
+
 		protected static T Find<T>(Control parent, string name) where T : Control
 		{
 			return (T)parent.Controls.Find(name, true).Single();
