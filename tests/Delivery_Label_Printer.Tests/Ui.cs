@@ -31,6 +31,10 @@ namespace Delivery_Label_Printer.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 				form.Dispose();
+			// Finalizers free GDI+ fonts and graphics; run them here, not while the next test
+			// draws, since libgdiplus may not free and draw on two threads at once.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 			Directory.Delete(DataDirectory, true);
 		}
 
