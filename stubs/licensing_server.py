@@ -3,14 +3,13 @@
 
 GetLicense and ValidateLicense always refuse: their result is present and empty.
 CheckVersion answers whether the product key sent is the newest release's key.
-Usage: licensing_server.py [--port 8731] [--newest PRODUCT_KEY]
+Listens on 127.0.0.1:8731. Usage: licensing_server.py [--newest PRODUCT_KEY]
 """
 import argparse
 import re
 from http.server import BaseHTTPRequestHandler, HTTPServer
 
 parser = argparse.ArgumentParser()
-parser.add_argument("--port", type=int, default=8731)
 parser.add_argument("--newest", default="00000000-0000-0000-0000-000000000000")
 args = parser.parse_args()
 
@@ -34,4 +33,4 @@ class Handler(BaseHTTPRequestHandler):
         self.wfile.write(reply)
 
 
-HTTPServer(("127.0.0.1", args.port), Handler).serve_forever()
+HTTPServer(("127.0.0.1", 8731), Handler).serve_forever()
