@@ -395,7 +395,7 @@ namespace Delivery_Label_Printer
 
 				this.brandsTableAdapter.Fill(this.labelsDataDataSet.Brands);
 				// Lets try select the old brand.
-				if (this.comBrands.Items.Contains(lastbrand))
+				if (this.comBrands.FindStringExact(lastbrand) >= 0)
 				{
 					// Ok - select the old brand.
 					this.comBrands.Text = lastbrand;

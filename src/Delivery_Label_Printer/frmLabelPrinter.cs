@@ -98,10 +98,15 @@ namespace Delivery_Label_Printer
 				this.comTypes.Text = type;
 		}
 
+		/// <summary>
+		/// The types follow the brands: with no brand the types list is emptied.
+		/// </summary>
 		private void updateTypesCombo()
 		{
 			if (this.comBrands.Text != string.Empty)
 				this.typesTableAdapter.Fill(this.labelsDataDataSet.Types, this.comBrands.Text);
+			else
+				this.labelsDataDataSet.Types.Clear();
 		}
 
 		private void frmLabelPrinter_Load(object sender, EventArgs e)

@@ -57,6 +57,23 @@ namespace Delivery_Label_Printer.Tests
 			Assert.Null(Label.GetLabel(guid));
 		}
 
+		[Fact]
+		public void DeletingATypeKeepsItsBrandWhileItHasAnother()
+		{
+			Label label = null;
+			foreach (string type in new string[] { "One", "Two" })
+			{
+				label = new Label();
+				label.Brand = "Zeta";
+				label.Name = type;
+				label.Save();
+			}
+			LabelSetting dialog = Open(label.LabelGuid);
+			Assert.Single(AnswerMessageBox(DialogResult.Yes, () => Click(Find<Button>(dialog, "btnDelete"))));
+			Assert.Equal("Zeta", Find<ComboBox>(dialog, "comBrands").Text);
+			Assert.Equal("One", Find<ComboBox>(dialog, "comTypes").Text);
+		}
+
 		[Theory]
 		[InlineData("25mm", 2.5)]
 		[InlineData("2 in", 5.08)]

@@ -92,8 +92,10 @@ namespace Delivery_Label_Printer.Tests
 		[Fact]
 		public void PreviewWithNoLabelSaysSoAndShowsNothing()
 		{
-			Label.GetLabel(LabelGuid("A4")).Delete();
 			frmLabelPrinter form = Open(2);
+			Label.GetLabel(LabelGuid("A4")).Delete();
+			Call(form, "fillLabels", Find<ComboBox>(form, "comBrands").Text, Find<ComboBox>(form, "comTypes").Text);
+			Assert.Null(Find<ComboBox>(form, "comTypes").SelectedValue);
 			Assert.Single(AnswerMessageBox(DialogResult.OK, () => Click(Find<Button>(form, "btnPreview"))));
 			Assert.Single(Application.OpenForms.Cast<Form>());
 		}
