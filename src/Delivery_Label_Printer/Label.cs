@@ -93,6 +93,8 @@ namespace Delivery_Label_Printer
 				command.Parameters.AddWithValue("@LabelGuid", LabelGuid);
 				command.ExecuteNonQuery();
 			}
+			// Saved again, a deleted label is added anew.
+			LabelGuid = Guid.Empty;
 		}
 
 		/// <summary>

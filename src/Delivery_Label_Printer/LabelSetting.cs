@@ -163,8 +163,8 @@ namespace Delivery_Label_Printer
 		}
 
 		/// <summary>
-		/// With this constructor SelectedLabel stays null until a type is picked or New Label is
-		/// pressed.
+		/// With this constructor the form loads the first brand's label, or a new one when there is
+		/// none.
 		/// </summary>
 		public LabelSetting()
 		{
@@ -258,10 +258,13 @@ namespace Delivery_Label_Printer
 		{
 			// Brands must be filled before the types combo and the label fields, which depend on
 			// the brand text. Filling selects the first brand's label, so the given one is kept.
+			// With no label at all a new one is edited, as New Label gives.
 			Label label = this.SelectedLabel;
 			this.brandsTableAdapter.Fill(this.labelsDataDataSet.Brands);
 			this.updateTypesCombo();
 			this.LoadLabel( label );
+			if (this.SelectedLabel == null)
+				this.LoadLabel( new Label() );
 		}
 
 		private void comBrands_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -299,8 +302,9 @@ namespace Delivery_Label_Printer
 				if (comBrands.Text != string.Empty)
 					typesTableAdapter.Fill( labelsDataDataSet.Types, comBrands.Text);
 			}
-			catch (System.Exception)
+			catch (System.Exception ex)
 			{
+				MessageBox.Show(this, ex.Message, "Delivery Label Printer", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 

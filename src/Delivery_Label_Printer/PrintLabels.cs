@@ -152,6 +152,8 @@ namespace Delivery_Label_Printer
 			{
 				currentPage = 0;
 			}
+			if (this.useFont == null)
+				useFont.Dispose();
 		}
 		
 		private string GenerateAddress(string Name, string Address, string County, string Country, string PostCode)
@@ -169,8 +171,8 @@ namespace Delivery_Label_Printer
 			// XXX".
 			if (PostCode.Trim() != string.Empty && PostCode.Trim().Length > 3)
 				address += (address != string.Empty ? "\r\n" : "") + PostCode.Trim().Substring(0, PostCode.Trim().Length - 3) + "XXX";
-			System.Text.RegularExpressions.Regex regEx = new System.Text.RegularExpressions.Regex(@"/\r\n\s*\r\n/");
-			address = regEx.Replace(address, "");
+			System.Text.RegularExpressions.Regex regEx = new System.Text.RegularExpressions.Regex(@"\r?\n\s*\r?\n");
+			address = regEx.Replace(address, "\r\n");
 			return address;
 		}
 		
@@ -188,6 +190,7 @@ namespace Delivery_Label_Printer
 			e.Graphics.DrawString(waterMarkText, font, Brushes.LightGray, 0, 1050);
 			e.Graphics.DrawString(waterMarkText, font, Brushes.LightGray, 0, 1200);
 			e.Graphics.DrawString(waterMarkText, font, Brushes.LightGray, 0, 1350);
+			font.Dispose();
 		}
 	}
 }

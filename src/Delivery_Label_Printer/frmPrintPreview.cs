@@ -234,6 +234,9 @@ namespace Delivery_Label_Printer
 
         private void printPreview_Paint(object sender, PaintEventArgs e)
         {
+            // A new page range can leave fewer pages than the one shown: go to the last one.
+            if ((this.LabelsPrinter.TotalPages > 0) && (this.CurrentPage >= this.LabelsPrinter.TotalPages))
+                this.changeToPage(this.LabelsPrinter.TotalPages - 1);
             // When TotalPages is not above CurrentPage, the total shows CurrentPage + 1, so the
             // label never reads a page above its total.
             this.tsbPageLabel.Text = "Page: " + (this.CurrentPage + 1) + " of " + ((this.LabelsPrinter.TotalPages > this.CurrentPage) ? this.LabelsPrinter.TotalPages : (this.CurrentPage + 1));
@@ -286,8 +289,9 @@ namespace Delivery_Label_Printer
                     this.printPreview.InvalidatePreview();
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                MessageBox.Show(this, exception.Message, "Delivery Label Printer", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -317,12 +321,12 @@ namespace Delivery_Label_Printer
         }
 
         /// <summary>
-        /// "150%" or "150" gives Zoom 1.5. Unparsable text keeps the current zoom.
+        /// "150%" or "150" gives Zoom 1.5. Unparsable text, zero or less keeps the current zoom.
         /// </summary>
         private void zoom()
         {
             double zoom = this.printPreview.Zoom;
-            if (double.TryParse(this.tscbZoom.Text.Replace("%", ""), out zoom))
+            if (double.TryParse(this.tscbZoom.Text.Replace("%", ""), out zoom) && zoom > 0.0)
             {
                 this.printPreview.Zoom = zoom / 100.0;
             }

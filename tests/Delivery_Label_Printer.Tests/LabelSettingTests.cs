@@ -58,6 +58,28 @@ namespace Delivery_Label_Printer.Tests
 		}
 
 		[Fact]
+		public void WithNoLabelsAtAllATypedLabelIsSaved()
+		{
+			Label.GetLabel(LabelGuid("A4")).Delete();
+			LabelSetting dialog = Open(Guid.Empty);
+			Type(dialog, "comBrands", "Plain");
+			Type(dialog, "comTypes", "Big");
+			Type(dialog, "txtLabelHeight", "3");
+			Type(dialog, "txtLabelWidth", "6");
+			Type(dialog, "txtRows", "7");
+			Type(dialog, "txtColumns", "3");
+			Click(Find<Button>(dialog, "btnOk"));
+			Assert.Equal(7, Label.GetLabel(LabelGuid("Plain")).Rows);
+
+			// The last label, deleted and then saved again, comes back.
+			dialog = Open(LabelGuid("Plain"));
+			Assert.Single(AnswerMessageBox(DialogResult.Yes, () => Click(Find<Button>(dialog, "btnDelete"))));
+			Type(dialog, "txtRows", "5");
+			Click(Find<Button>(dialog, "btnOk"));
+			Assert.Equal(5, Label.GetLabel(LabelGuid("Plain")).Rows);
+		}
+
+		[Fact]
 		public void DeletingATypeKeepsItsBrandWhileItHasAnother()
 		{
 			Label label = null;

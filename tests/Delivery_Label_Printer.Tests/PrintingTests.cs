@@ -100,18 +100,42 @@ namespace Delivery_Label_Printer.Tests
 			Assert.Single(Application.OpenForms.Cast<Form>());
 		}
 
-		[Fact]
-		public void LastPageAndFirstPageMoveThePreview()
+		private static frmPrintPreview OpenPreview(frmLabelPrinter form)
 		{
-			frmLabelPrinter form = Open(50);
 			frmPrintPreview preview = new frmPrintPreview((PrintLabels)Call(form, "CreatePrintLabels"), form);
 			preview.Show();
+			return preview;
+		}
+
+		[Fact]
+		public void LastPageFirstPageAndAShorterPageRangeMoveThePreview()
+		{
+			frmLabelPrinter form = Open(50);
+			frmPrintPreview preview = OpenPreview(form);
 			ToolStrip toolStrip = Find<ToolStrip>(preview, "toolStrip1");
 			PrintPreviewControl control = Find<PrintPreviewControl>(preview, "printPreview");
 			toolStrip.Items["tsbLastPage"].PerformClick();
 			Assert.Equal(2, control.StartPage);
 			toolStrip.Items["tsbFirstPage"].PerformClick();
 			Assert.Equal(0, control.StartPage);
+
+			toolStrip.Items["tsbLastPage"].PerformClick();
+			form.printDialog.PrinterSettings.PrintRange = PrintRange.SomePages;
+			form.printDialog.PrinterSettings.FromPage = 1;
+			form.printDialog.PrinterSettings.ToPage = 2;
+			// Mono's preview control raises no Paint event, so its handler is called here.
+			Call(preview, "printPreview_Paint", control, null);
+			Assert.Equal(1, control.StartPage);
+			Assert.True(toolStrip.Items["tsbPreviousPage"].Enabled);
+			Assert.Equal("Page: 2 of 2", toolStrip.Items["tsbPageLabel"].Text);
+		}
+
+		[Fact]
+		public void AZoomOfZeroKeepsTheZoomAsItWas()
+		{
+			frmPrintPreview preview = OpenPreview(Open(2));
+			Find<ToolStrip>(preview, "toolStrip1").Items["tscbZoom"].Text = "0";
+			Assert.Equal(1.0, Find<PrintPreviewControl>(preview, "printPreview").Zoom);
 		}
 	}
 }
