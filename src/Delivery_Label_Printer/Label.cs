@@ -15,7 +15,7 @@ namespace Delivery_Label_Printer
 		public float TopMargin;
 		public float LeftMargin;
 		public float VerticalPitch;
-		public float HorizonstalPitch;
+		public float HorizontalPitch;
 		public float Height;
 		public float Width;
 		public int Rows;
@@ -46,7 +46,7 @@ namespace Delivery_Label_Printer
 					label.TopMargin = Convert.ToSingle(reader.GetValue(2));
 					label.LeftMargin = Convert.ToSingle(reader.GetValue(3));
 					label.VerticalPitch = Convert.ToSingle(reader.GetValue(4));
-					label.HorizonstalPitch = Convert.ToSingle(reader.GetValue(5));
+					label.HorizontalPitch = Convert.ToSingle(reader.GetValue(5));
 					label.Height = Convert.ToSingle(reader.GetValue(6));
 					label.Width = Convert.ToSingle(reader.GetValue(7));
 					label.Rows = Convert.ToInt32(reader.GetValue(8));
@@ -76,7 +76,7 @@ namespace Delivery_Label_Printer
 				command.Parameters.AddWithValue("@TopMargin", TopMargin);
 				command.Parameters.AddWithValue("@LeftMargin", LeftMargin);
 				command.Parameters.AddWithValue("@VerticalPitch", VerticalPitch);
-				command.Parameters.AddWithValue("@HorizontalPitch", HorizonstalPitch);
+				command.Parameters.AddWithValue("@HorizontalPitch", HorizontalPitch);
 				command.Parameters.AddWithValue("@Height", Height);
 				command.Parameters.AddWithValue("@Width", Width);
 				command.Parameters.AddWithValue("@Rows", Rows);
@@ -117,7 +117,7 @@ namespace Delivery_Label_Printer
 					label.TopMargin = 1.51f;
 					label.LeftMargin = 0.72f;
 					label.VerticalPitch = 3.81f;
-					label.HorizonstalPitch = 6.6f;
+					label.HorizontalPitch = 6.6f;
 					label.Height = 3.81f;
 					label.Width = 6.35f;
 					label.Rows = 7;

@@ -89,7 +89,7 @@ namespace Delivery_Label_Printer
 				this.txtTopMargin.Text = this.SelectedLabel.TopMargin.ToString() + " cm";
 				this.txtLeftMargin.Text = this.SelectedLabel.LeftMargin.ToString() + " cm";
 				this.txtVerticalPitch.Text = this.SelectedLabel.VerticalPitch.ToString() + " cm";
-				this.txtHorizontalPitch.Text = this.SelectedLabel.HorizonstalPitch.ToString() + " cm";
+				this.txtHorizontalPitch.Text = this.SelectedLabel.HorizontalPitch.ToString() + " cm";
 				this.txtLabelHeight.Text = this.SelectedLabel.Height.ToString() + " cm";
 				this.txtLabelWidth.Text = this.SelectedLabel.Width.ToString() + " cm";
 				this.txtRows.Text = this.SelectedLabel.Rows.ToString();
@@ -119,7 +119,7 @@ namespace Delivery_Label_Printer
 					label.TopMargin = float.Parse(ParseInput(this.txtTopMargin.Text));
 					label.LeftMargin = float.Parse(ParseInput(this.txtLeftMargin.Text));
 					label.VerticalPitch = float.Parse(ParseInput(this.txtVerticalPitch.Text));
-					label.HorizonstalPitch = float.Parse(ParseInput(this.txtHorizontalPitch.Text));
+					label.HorizontalPitch = float.Parse(ParseInput(this.txtHorizontalPitch.Text));
 					label.Height = float.Parse(ParseInput(this.txtLabelHeight.Text));
 					label.Width = float.Parse(ParseInput(this.txtLabelWidth.Text));
 					label.Rows = int.Parse(ParseInput(this.txtRows.Text));
@@ -345,7 +345,7 @@ namespace Delivery_Label_Printer
 		/// <summary>
 		/// Shared by all eight dimension text boxes.
 		/// </summary>
-		private void DimentionChange(object sender, System.EventArgs e)
+		private void DimensionChange(object sender, System.EventArgs e)
 		{
 			this.setButtons(this.ValidForm() && this.hasChanged());
 		}
@@ -360,13 +360,13 @@ namespace Delivery_Label_Printer
 			if (!this.ValidForm())
 				return true;
 
-			// Label name, brand and or dimentions have changed?
+			// Label name, brand and or dimensions have changed?
 			if ( this.comTypes.Text != this.SelectedLabel.Name ||
 				this.comBrands.Text != this.SelectedLabel.Brand ||
 				float.Parse(ParseInput(this.txtTopMargin.Text)) != this.SelectedLabel.TopMargin || 
 				float.Parse(ParseInput(this.txtLeftMargin.Text)) != this.SelectedLabel.LeftMargin ||
 				float.Parse(ParseInput(this.txtVerticalPitch.Text)) != this.SelectedLabel.VerticalPitch ||
-				float.Parse(ParseInput(this.txtHorizontalPitch.Text)) != this.SelectedLabel.HorizonstalPitch ||
+				float.Parse(ParseInput(this.txtHorizontalPitch.Text)) != this.SelectedLabel.HorizontalPitch ||
 				float.Parse(ParseInput(this.txtLabelWidth.Text)) != this.SelectedLabel.Width ||
 				float.Parse(ParseInput(this.txtLabelHeight.Text)) != this.SelectedLabel.Height || 
 				int.Parse(ParseInput(this.txtRows.Text)) != this.SelectedLabel.Rows ||
@@ -586,7 +586,7 @@ namespace Delivery_Label_Printer
 			this.txtColumns.Size = new System.Drawing.Size(58, 20);
 			this.txtColumns.TabIndex = 15;
 			this.txtColumns.Text = "0.0 cm";
-			this.txtColumns.TextChanged += new System.EventHandler(this.DimentionChange);
+			this.txtColumns.TextChanged += new System.EventHandler(this.DimensionChange);
 			// 
 			// label10
 			// 
@@ -604,7 +604,7 @@ namespace Delivery_Label_Printer
 			this.txtHorizontalPitch.Size = new System.Drawing.Size(58, 20);
 			this.txtHorizontalPitch.TabIndex = 13;
 			this.txtHorizontalPitch.Text = "0.0 cm";
-			this.txtHorizontalPitch.TextChanged += new System.EventHandler(this.DimentionChange);
+			this.txtHorizontalPitch.TextChanged += new System.EventHandler(this.DimensionChange);
 			// 
 			// label9
 			// 
@@ -622,7 +622,7 @@ namespace Delivery_Label_Printer
 			this.txtLabelWidth.Size = new System.Drawing.Size(58, 20);
 			this.txtLabelWidth.TabIndex = 7;
 			this.txtLabelWidth.Text = "0.0 cm";
-			this.txtLabelWidth.TextChanged += new System.EventHandler(this.DimentionChange);
+			this.txtLabelWidth.TextChanged += new System.EventHandler(this.DimensionChange);
 			// 
 			// label8
 			// 
@@ -640,7 +640,7 @@ namespace Delivery_Label_Printer
 			this.txtLabelHeight.Size = new System.Drawing.Size(58, 20);
 			this.txtLabelHeight.TabIndex = 3;
 			this.txtLabelHeight.Text = "0.0 cm";
-			this.txtLabelHeight.TextChanged += new System.EventHandler(this.DimentionChange);
+			this.txtLabelHeight.TextChanged += new System.EventHandler(this.DimensionChange);
 			// 
 			// label7
 			// 
@@ -658,7 +658,7 @@ namespace Delivery_Label_Printer
 			this.txtRows.Size = new System.Drawing.Size(58, 20);
 			this.txtRows.TabIndex = 11;
 			this.txtRows.Text = "0.0 cm";
-			this.txtRows.TextChanged += new System.EventHandler(this.DimentionChange);
+			this.txtRows.TextChanged += new System.EventHandler(this.DimensionChange);
 			// 
 			// label6
 			// 
@@ -676,7 +676,7 @@ namespace Delivery_Label_Printer
 			this.txtVerticalPitch.Size = new System.Drawing.Size(58, 20);
 			this.txtVerticalPitch.TabIndex = 9;
 			this.txtVerticalPitch.Text = "0.0 cm";
-			this.txtVerticalPitch.TextChanged += new System.EventHandler(this.DimentionChange);
+			this.txtVerticalPitch.TextChanged += new System.EventHandler(this.DimensionChange);
 			// 
 			// label5
 			// 
@@ -694,7 +694,7 @@ namespace Delivery_Label_Printer
 			this.txtLeftMargin.Size = new System.Drawing.Size(58, 20);
 			this.txtLeftMargin.TabIndex = 5;
 			this.txtLeftMargin.Text = "0.0 cm";
-			this.txtLeftMargin.TextChanged += new System.EventHandler(this.DimentionChange);
+			this.txtLeftMargin.TextChanged += new System.EventHandler(this.DimensionChange);
 			// 
 			// label4
 			// 
@@ -712,7 +712,7 @@ namespace Delivery_Label_Printer
 			this.txtTopMargin.Size = new System.Drawing.Size(58, 20);
 			this.txtTopMargin.TabIndex = 1;
 			this.txtTopMargin.Text = "0.0 cm";
-			this.txtTopMargin.TextChanged += new System.EventHandler(this.DimentionChange);
+			this.txtTopMargin.TextChanged += new System.EventHandler(this.DimensionChange);
 			// 
 			// label3
 			// 

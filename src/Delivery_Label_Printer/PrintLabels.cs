@@ -93,13 +93,13 @@ namespace Delivery_Label_Printer
 				Recipients.RecipeientsTableRow dataRow = (Recipients.RecipeientsTableRow) Data.RecipeientsTable.Rows[labelIndex];
 				string data = string.Empty;
 				//Insert address into data
-				RectangleF rec1 = new RectangleF(Label.ConvertTo100thInch((PrintLabel.HorizonstalPitch * (col) + 0.25f)),
+				RectangleF rec1 = new RectangleF(Label.ConvertTo100thInch((PrintLabel.HorizontalPitch * (col) + 0.25f)),
 					Label.ConvertTo100thInch((PrintLabel.VerticalPitch * row) + 0.25f),
 					Label.ConvertTo100thInch(PrintLabel.Width - 0.25f),
 					Label.ConvertTo100thInch(PrintLabel.Height - 0.25f));
 				// This box is twice the label height so the measured text is not capped at the
 				// label height and overflow shows up against rec1.
-				RectangleF rec2 = new RectangleF(Label.ConvertTo100thInch((PrintLabel.HorizonstalPitch * (col) + 0.25f)),
+				RectangleF rec2 = new RectangleF(Label.ConvertTo100thInch((PrintLabel.HorizontalPitch * (col) + 0.25f)),
 					Label.ConvertTo100thInch((PrintLabel.VerticalPitch * row) + 0.25f),
 					Label.ConvertTo100thInch(PrintLabel.Width - 0.25f),
 					Label.ConvertTo100thInch(PrintLabel.Height - 0.25f) * 2);

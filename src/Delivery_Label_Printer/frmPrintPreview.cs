@@ -147,7 +147,7 @@ namespace Delivery_Label_Printer
             this.tscbZoom.Size = new Size(0x79, 0x19);
             this.tscbZoom.Leave += new EventHandler(this.tscbZoom_Leave);
             this.tscbZoom.TextChanged += new EventHandler(this.tscbZoom_TextChanged);
-            this.tscbZoom.Click += new EventHandler(this.tscbZoon_Click);
+            this.tscbZoom.Click += new EventHandler(this.tscbZoom_Click);
             this.tscbZoom.KeyPress += new KeyPressEventHandler(this.tscbZoom_KeyPress);
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new Size(6, 0x19);
@@ -315,7 +315,7 @@ namespace Delivery_Label_Printer
             this.zoom();
         }
 
-        private void tscbZoon_Click(object sender, EventArgs e)
+        private void tscbZoom_Click(object sender, EventArgs e)
         {
             this.zoom();
         }

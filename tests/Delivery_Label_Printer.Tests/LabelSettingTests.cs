@@ -41,7 +41,7 @@ namespace Delivery_Label_Printer.Tests
 			Guid guid = LabelGuid("Test");
 			Label label = Label.GetLabel(guid);
 			Assert.Equal("Big", label.Name);
-			Assert.Equal(new float[] { 2.5f, 2.54f, 7f, 10.5f, 2.5f, 10f }, new float[] { label.TopMargin, label.LeftMargin, label.VerticalPitch, label.HorizonstalPitch, label.Height, label.Width });
+			Assert.Equal(new float[] { 2.5f, 2.54f, 7f, 10.5f, 2.5f, 10f }, new float[] { label.TopMargin, label.LeftMargin, label.VerticalPitch, label.HorizontalPitch, label.Height, label.Width });
 			Assert.Equal(new int[] { 4, 2 }, new int[] { label.Rows, label.Columns });
 
 			dialog = Open(guid);
