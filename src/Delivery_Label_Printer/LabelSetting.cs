@@ -48,7 +48,6 @@ namespace Delivery_Label_Printer
 		private Delivery_Label_Printer.LabelsDataDataSetTableAdapters.TypesTableAdapter typesTableAdapter;
 		private System.Windows.Forms.Button btnDelete;
 
-		// Methods
 		public LabelSetting(Guid LabelUUID)
 		{
 			//
@@ -64,7 +63,6 @@ namespace Delivery_Label_Printer
 			}
 		}
 
-		// Methods
 		protected void LoadLabel(Label label)
 		{
 			// Found the label?
@@ -101,7 +99,6 @@ namespace Delivery_Label_Printer
 			}
 		}
 
-		// Methods
 		protected bool UpdateLabel()
 		{
 			// Form valid?
@@ -136,23 +133,22 @@ namespace Delivery_Label_Printer
 			return false;
 		}
 
-		// Methods
 		protected bool ValidForm()
 		{
-            // c only takes the margin and pitch results. Those fields need only parse, so zero or
-            // negative values pass. Width and height must be above zero, and rows and columns at
-            // least one.
-            float c = float.NaN;
+            // dimension only takes the margin and pitch results. Those fields need only parse, so
+            // zero or negative values pass. Width and height must be above zero, and rows and
+            // columns at least one.
+            float dimension = float.NaN;
             float height = float.NaN;
             float width = float.NaN;
             int rows = 0;
             int columns = 0;
 
             return ((((((comBrands.Text.Length > 0) && (comTypes.Text.Length > 0)) &&
-                float.TryParse(ParseInput(txtTopMargin.Text), out c)) && 
-                float.TryParse(ParseInput(txtLeftMargin.Text), out c)) &&
-                float.TryParse(ParseInput(txtVerticalPitch.Text), out c)) && 
-                float.TryParse(ParseInput(txtHorizontalPitch.Text), out c) && 
+                float.TryParse(ParseInput(txtTopMargin.Text), out dimension)) && 
+                float.TryParse(ParseInput(txtLeftMargin.Text), out dimension)) &&
+                float.TryParse(ParseInput(txtVerticalPitch.Text), out dimension)) && 
+                float.TryParse(ParseInput(txtHorizontalPitch.Text), out dimension) && 
                 float.TryParse(ParseInput(txtLabelWidth.Text), out width) && 
                 float.TryParse(ParseInput(txtLabelHeight.Text), out height) && 
                 ((int.TryParse(ParseInput(txtRows.Text), out rows) && 
@@ -184,7 +180,6 @@ namespace Delivery_Label_Printer
 			Close();
 		}
 
-		// Methods
 		private static string ParseInput(string Value)
 		{
 			// Reads a leading number with an optional unit and returns it as centimetres. "mm" is

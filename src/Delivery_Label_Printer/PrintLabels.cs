@@ -64,7 +64,7 @@ namespace Delivery_Label_Printer
 				if (PrintLabel != null)
 					_totalPages = (Document.PrinterSettings.ToPage > 0 && Document.PrinterSettings.PrintRange == PrintRange.SomePages ?
 						Document.PrinterSettings.ToPage - Document.PrinterSettings.FromPage + 1 :
-						(int) Math.Ceiling((double) Data.RecipeientsTable.Rows.Count / (double) (PrintLabel.Rows * PrintLabel.Columns)));
+						(int) Math.Ceiling((double) Data.RecipeientsTable.Rows.Count / (PrintLabel.Rows * PrintLabel.Columns)));
 				// Without a label layout the count stays at its initial -1 and is reported as 0.
 				return (_totalPages < 0 ? 0 : _totalPages);
 			}
@@ -93,30 +93,30 @@ namespace Delivery_Label_Printer
 				Recipients.RecipeientsTableRow dataRow = (Recipients.RecipeientsTableRow) Data.RecipeientsTable.Rows[labelIndex];
 				string data = string.Empty;
 				//Insert address into data
-				RectangleF rec1 = new RectangleF(Label.ConvertTo100thInch((PrintLabel.HorizontalPitch * (col) + 0.25f)),
+				RectangleF labelArea = new RectangleF(Label.ConvertTo100thInch((PrintLabel.HorizontalPitch * (col) + 0.25f)),
 					Label.ConvertTo100thInch((PrintLabel.VerticalPitch * row) + 0.25f),
 					Label.ConvertTo100thInch(PrintLabel.Width - 0.25f),
 					Label.ConvertTo100thInch(PrintLabel.Height - 0.25f));
 				// This box is twice the label height so the measured text is not capped at the
-				// label height and overflow shows up against rec1.
-				RectangleF rec2 = new RectangleF(Label.ConvertTo100thInch((PrintLabel.HorizontalPitch * (col) + 0.25f)),
+				// label height and overflow shows up against labelArea.
+				RectangleF measureArea = new RectangleF(Label.ConvertTo100thInch((PrintLabel.HorizontalPitch * (col) + 0.25f)),
 					Label.ConvertTo100thInch((PrintLabel.VerticalPitch * row) + 0.25f),
 					Label.ConvertTo100thInch(PrintLabel.Width - 0.25f),
 					Label.ConvertTo100thInch(PrintLabel.Height - 0.25f) * 2);
 				data = GenerateAddress(dataRow.Name, dataRow.Address, dataRow.County, dataRow.Country, dataRow.PostCode);
 				// If the text does not fit, drop parts in turn: county, then country, then name,
 				// then all address lines but the first.
-				if (e.Graphics.MeasureString(data, useFont, rec2.Size).Height >= rec1.Height)
+				if (e.Graphics.MeasureString(data, useFont, measureArea.Size).Height >= labelArea.Height)
 				{
 					TruncatedAddressData = true;
 					data = GenerateAddress(dataRow.Name, dataRow.Address, string.Empty, dataRow.Country, dataRow.PostCode);
-					if (e.Graphics.MeasureString(data, useFont, rec2.Size).Height >= rec1.Height)
+					if (e.Graphics.MeasureString(data, useFont, measureArea.Size).Height >= labelArea.Height)
 					{
 						data = GenerateAddress(dataRow.Name, dataRow.Address, string.Empty, string.Empty, dataRow.PostCode);
-						if (e.Graphics.MeasureString(data, useFont, rec2.Size).Height >= rec1.Height)
+						if (e.Graphics.MeasureString(data, useFont, measureArea.Size).Height >= labelArea.Height)
 						{
 							data = GenerateAddress(string.Empty, dataRow.Address, string.Empty, string.Empty, dataRow.PostCode);
-							if (e.Graphics.MeasureString(data, useFont, rec2.Size).Height >= rec1.Height)
+							if (e.Graphics.MeasureString(data, useFont, measureArea.Size).Height >= labelArea.Height)
 							{
 								string[] addressLines = dataRow.Address.Split(new char[] { '\n' });
 								if (addressLines.Length > 0)
@@ -127,7 +127,7 @@ namespace Delivery_Label_Printer
 						}
 					}
 				}
-				e.Graphics.DrawString(data, useFont, Brushes.Black, rec1);
+				e.Graphics.DrawString(data, useFont, Brushes.Black, labelArea);
 				col++;
 				if (col >= PrintLabel.Columns) 
 				{
